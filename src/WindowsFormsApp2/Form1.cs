@@ -85,7 +85,7 @@ namespace WindowsFormsApp2{
             string s = "";
             s = "[" + DateTime.Now.ToString() + "] " + loginfo;
 
-            File.AppendAllText(outputdirectory + "\\log.txt", s + Environment.NewLine);
+            File.AppendAllText(Path.Combine(outputdirectory, "log.txt"), s + Environment.NewLine);
 
         }
         /// <summary>
@@ -188,10 +188,10 @@ namespace WindowsFormsApp2{
                 foreach (var CallLog in read_dir_calllog(fdb1.SelectedPath))
                 {
                     string newfile = System.IO.Path.GetFileNameWithoutExtension(CallLog);
-                    // The relative path starts with a backslash, so [0] is empty, [1] is the first
+                    // The relative path starts with a separator, so [0] is empty, [1] is the first
                     // subfolder and [3] the third level. Shallower trees throw here and end the
                     // whole run in the catch below.
-                    string[] split_node = CallLog.Replace(fdb1.SelectedPath, "").Split('\\');
+                    string[] split_node = CallLog.Replace(fdb1.SelectedPath, "").Split(Path.DirectorySeparatorChar);
 
                     textlog("Reading " + CallLog.Replace(fdb1.SelectedPath, "") + System.IO.Path.GetFileNameWithoutExtension(CallLog));
 
@@ -231,7 +231,7 @@ namespace WindowsFormsApp2{
 
                                                 errorlog(split_node[1]);
                                                 errorlog(split_node[3]);
-                                                File.AppendAllText(outputdirectory + "\\" + split_node[1] + "_" + newfile + ".txt", CalllogLine + Environment.NewLine);
+                                                File.AppendAllText(Path.Combine(outputdirectory, split_node[1] + "_" + newfile + ".txt"), CalllogLine + Environment.NewLine);
 
                                                 valid_callflow = 1;
 
@@ -264,7 +264,7 @@ namespace WindowsFormsApp2{
                                                 CIevents.Add(clarrays[4].Replace("\n", ""));
                                             }
 
-                                            File.AppendAllText(outputdirectory + "\\" + split_node[1] + "_" + newfile + ".txt", CalllogLine + Environment.NewLine);
+                                            File.AppendAllText(Path.Combine(outputdirectory, split_node[1] + "_" + newfile + ".txt"), CalllogLine + Environment.NewLine);
 
                                             valid_callflow = 1;
 
@@ -286,8 +286,8 @@ namespace WindowsFormsApp2{
                         errorlog("CallLogs file " + newfile + " Contains Data about call, copy it");
                         String calllog_copy = File.ReadAllText(CallLog);
                         string[] sdl_split_per_node = calllog_copy.Split(new string[] { "SdlSig" }, StringSplitOptions.RemoveEmptyEntries);
-                        System.IO.Directory.CreateDirectory(outputdirectory + "\\" + split_node[1]);
-                        File.WriteAllText(outputdirectory + "\\" + split_node[1] + "\\" + newfile + ".txt", calllog_copy);
+                        System.IO.Directory.CreateDirectory(Path.Combine(outputdirectory, split_node[1]));
+                        File.WriteAllText(Path.Combine(outputdirectory, split_node[1], newfile + ".txt"), calllog_copy);
 
                     }
                     valid_callflow = 0;
@@ -304,7 +304,7 @@ namespace WindowsFormsApp2{
                 foreach (var CallLog in read_dir_calllog(fdb1.SelectedPath))
                 {
                     string newfile = System.IO.Path.GetFileNameWithoutExtension(CallLog);
-                    string[] split_node = CallLog.Replace(fdb1.SelectedPath, "").Split('\\');
+                    string[] split_node = CallLog.Replace(fdb1.SelectedPath, "").Split(Path.DirectorySeparatorChar);
 
                     textlog("Reading " + CallLog.Replace(fdb1.SelectedPath, "") + System.IO.Path.GetFileNameWithoutExtension(CallLog));
 
@@ -324,7 +324,7 @@ namespace WindowsFormsApp2{
                             {
 
 
-                                File.AppendAllText(outputdirectory + "\\" + split_node[1] + "_" + newfile + ".txt", CalllogLine + Environment.NewLine);
+                                File.AppendAllText(Path.Combine(outputdirectory, split_node[1] + "_" + newfile + ".txt"), CalllogLine + Environment.NewLine);
                                 valid_callflow = 1;
 
                                 // Field [12] holds a SIP call ID. The part before '@' and the
@@ -370,8 +370,8 @@ namespace WindowsFormsApp2{
                         errorlog("CallLogs file " + newfile + " Contains Data about call, copy it");
                         String calllog_copy = File.ReadAllText(CallLog);
                         string[] sdl_split_per_node = calllog_copy.Split(new string[] { "SdlSig" }, StringSplitOptions.RemoveEmptyEntries);
-                        System.IO.Directory.CreateDirectory(outputdirectory + "\\" + split_node[1]);
-                        File.WriteAllText(outputdirectory + "\\" + split_node[1] + "\\" + newfile + ".txt", calllog_copy);
+                        System.IO.Directory.CreateDirectory(Path.Combine(outputdirectory, split_node[1]));
+                        File.WriteAllText(Path.Combine(outputdirectory, split_node[1], newfile + ".txt"), calllog_copy);
 
                     }
                     valid_callflow = 0;
@@ -432,7 +432,7 @@ namespace WindowsFormsApp2{
                     // Element [1] of the path relative to the selected folder is the first
                     // subfolder name, used as the server name for the per-server output file. A
                     // file directly in the selected folder has no [1] and throws.
-                    sdfile = sdfile.Split('\\')[1];
+                    sdfile = sdfile.Split(Path.DirectorySeparatorChar)[1];
                     
                         foreach (string s in at_cut)
                         {
@@ -445,11 +445,11 @@ namespace WindowsFormsApp2{
                                     if (s.Contains(CI))
                                     {
 
-                                        File.AppendAllText(outputdirectory + "\\" + sdfile + ".txt", "\n" + "[Server:" + sdfile + " File:" + newfile + "]" + Environment.NewLine);
+                                        File.AppendAllText(Path.Combine(outputdirectory, sdfile + ".txt"), "\n" + "[Server:" + sdfile + " File:" + newfile + "]" + Environment.NewLine);
                                         // This marker makes music-on-hold allocation requests
                                         // stand out in the output.
                                         string marked = s.Replace("MrmAllocateMohResourceReq", "******* MrmAllocateMohResourceReq ****** ");
-                                        File.AppendAllText(outputdirectory + "\\" + sdfile + ".txt", marked + Environment.NewLine);
+                                        File.AppendAllText(Path.Combine(outputdirectory, sdfile + ".txt"), marked + Environment.NewLine);
                                         valid_callflow = 1;
                                         break;
                                     }
@@ -461,8 +461,8 @@ namespace WindowsFormsApp2{
                         {
                             valid_callflow = 0;
                             errorlog("SDL file " + newfile + " Contains Data about call, copy it");
-                            System.IO.Directory.CreateDirectory(outputdirectory + "\\" + sdfile);
-                            File.WriteAllText(outputdirectory + "\\" + sdfile + "\\" + newfile + ".txt", sdl_contents);
+                            System.IO.Directory.CreateDirectory(Path.Combine(outputdirectory, sdfile));
+                            File.WriteAllText(Path.Combine(outputdirectory, sdfile, newfile + ".txt"), sdl_contents);
 
                         }
                 }

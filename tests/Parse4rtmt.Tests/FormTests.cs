@@ -1,4 +1,10 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using WindowsFormsApp2;
 using Xunit;
@@ -7,25 +13,132 @@ using Xunit;
 
 namespace Parse4rtmt.Tests
 {
-    public class FormTests
+    public class FormTests : IDisposable
     {
-        static T Field<T>(Form1 form, string name)
+        const string Zero = "00000000000000000000000000000000";
+        readonly string temp = Path.Combine(Path.GetTempPath(), "p4r-" + Guid.NewGuid().ToString("N"));
+        readonly string logs;
+        readonly Form1 form = new Form1();
+
+        public FormTests()
+        {
+            logs = Path.Combine(temp, "logs");
+            Directory.CreateDirectory(logs);
+            form.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Directory.Delete(temp, true);
+        }
+
+        T Field<T>(string name)
         {
             return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        static string Ccm(string server, string folder, string file)
+        {
+            return Path.Combine(server, "20261213", "cm", "trace", "ccm", folder, file);
+        }
+
+        // Writes a trace file under logs/, gzipped when its name ends in .gz.
+        void Write(string relative, params string[] lines)
+        {
+            string path = Path.Combine(logs, relative);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            byte[] text = Encoding.ASCII.GetBytes(string.Join("\n", lines) + "\n");
+            using (Stream file = File.Create(path))
+            using (Stream output = path.EndsWith(".gz") ? new GZipStream(file, CompressionMode.Compress) : file)
+            {
+                output.Write(text, 0, text.Length);
+            }
+        }
+
+        static string Sip(string ci, string callId)
+        {
+            return "2026/12/13 10:00:01.000|SIPL|" + ci + "|3|4|5|6|7|8|9|10|11|" + callId + "|13";
+        }
+
+        // Two servers: cucm1 with a .gz call log and a .gz SDL trace, cucm2 with a plain call log.
+        void MakeLogs()
+        {
+            Write(Ccm("cucm1", "calllogs", "calllogs_00000001.txt.gz"),
+                "2026/12/13 10:00:00.000|CC|SETUP|11111|11112|1001|2002|x",
+                "2026/12/13 10:00:00.500|CC|SETUP|99991|99992|5005|6006|x",
+                Sip("11111", "abc@10.0.0.1^22222^" + Zero),
+                Sip("22222", "def@10.0.0.1^*^33333"),
+                Sip(Zero, "ghi@10.0.0.1^55555^55556"),
+                Sip("99991", "jkl@10.0.0.1^99993^99994"));
+            Write(Ccm("cucm1", "sdl", "SDL001_100_000001.txt.gz"),
+                "00000001.000 |10:00:00.000 |SdlSig    |CcSetupReq   CI=11111",
+                "00000002.000 |10:00:00.100 |SdlSig    |MrmAllocateMohResourceReq   CI=33333",
+                "00000003.000 |10:00:00.200 |SdlSig    |CcReleaseReq   CI=99991",
+                "00000004.000 |10:00:00.300 |SdlSig    |CcEnd");
+            Write(Ccm("cucm2", "calllogs", "calllogs_00000002.txt"),
+                "2026/12/13 10:00:02.000|CC|OFFERED|44441|44442|3003|2002|x");
+        }
+
+        // Runs a worker as the buttons do and pumps events, so textlog's Invoke gets through.
+        void Run(BackgroundWorker worker)
+        {
+            worker.RunWorkerAsync();
+            DateTime deadline = DateTime.Now.AddSeconds(60);
+            while (worker.IsBusy && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+            }
+            Assert.False(worker.IsBusy);
+            Application.DoEvents();
+        }
+
+        void SearchNumbers()
+        {
+            Field<FolderBrowserDialog>("fdb1").SelectedPath = logs;
+            Run(form.findNnumber);
+        }
+
+        string Output(string name)
+        {
+            return File.ReadAllText(Path.Combine(Field<string>("outputdirectory"), name));
         }
 
         [Fact]
         public void MainWindowOpensWithTitleIconAndStartAndSelectDisabled()
         {
-            using (var form = new Form1())
-            {
-                form.Show();
-                Application.DoEvents();
-                Assert.Equal("Parse4rtmt v2", form.Text);
-                Assert.NotNull(form.Icon);
-                Assert.False(Field<Button>(form, "StartProcess1").Enabled);
-                Assert.False(Field<Button>(form, "selectnum").Enabled);
-            }
+            Assert.Equal("Parse4rtmt v2", form.Text);
+            Assert.NotNull(form.Icon);
+            Assert.False(Field<Button>("StartProcess1").Enabled);
+            Assert.False(Field<Button>("selectnum").Enabled);
+        }
+
+        [Fact]
+        public void StartWritesTheCallsLinesSignalsAndCopies()
+        {
+            MakeLogs();
+            SearchNumbers();
+            Field<TextBox>("searchBox1").Text = "1001" + Environment.NewLine + "3003" + Environment.NewLine;
+            Run(form.ProcessWorker);
+
+            Assert.Empty(Directory.GetFiles(logs, "*.gz", SearchOption.AllDirectories));
+            string lines = Output("cucm1_calllogs_00000001.txt");
+            Assert.Contains("|SETUP|11111|11112|1001|2002|", lines);
+            Assert.Contains("|SIPL|11111|", lines);
+            Assert.Contains("|SIPL|22222|", lines);
+            Assert.DoesNotContain("|SIPL|" + Zero, lines);
+            Assert.DoesNotContain("99991", lines);
+            Assert.Contains("|OFFERED|44441|44442|3003|2002|", Output("cucm2_calllogs_00000002.txt"));
+            Assert.Equal(File.ReadAllText(Path.Combine(logs, Ccm("cucm1", "calllogs", "calllogs_00000001.txt"))), Output(Path.Combine("cucm1", "calllogs_00000001.txt")));
+
+            string signals = Output("cucm1.txt");
+            Assert.Contains("[Server:cucm1 File:SDL001_100_000001]", signals);
+            Assert.Contains("******* MrmAllocateMohResourceReq ******", signals);
+            Assert.DoesNotContain("CcReleaseReq", signals);
+            Assert.Equal(File.ReadAllText(Path.Combine(logs, Ccm("cucm1", "sdl", "SDL001_100_000001.txt"))), Output(Path.Combine("cucm1", "SDL001_100_000001.txt")));
+            Assert.EndsWith("Output data folder: " + Field<string>("outputdirectory"), Output("log.txt").TrimEnd());
+            Assert.Contains("] Finished", Field<TextBox>("logBox1").Text);
         }
     }
 }
