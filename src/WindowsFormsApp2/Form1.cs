@@ -550,7 +550,7 @@ namespace WindowsFormsApp2{
                     string[] clarrays = line.Split('|');
                     // Lines with six or fewer fields are skipped, so fields [5] and [6] exist for
                     // both event types.
-                    if ((clarrays.Count()) > 5)
+                    if ((clarrays.Count()) > 6)
                     {
 
                         if (clarrays[2] == "SETUP")

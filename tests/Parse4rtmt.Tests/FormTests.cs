@@ -115,6 +115,46 @@ namespace Parse4rtmt.Tests
         }
 
         [Fact]
+        public void SelectLogsListsEachNumberOnceSortedAndMakesTheOutputFolder()
+        {
+            MakeLogs();
+            File.AppendAllText(Path.Combine(logs, Ccm("cucm2", "calllogs", "calllogs_00000002.txt")), "2026/12/13 10:09:00.100|CC|SETUP|27001|27002|8008\n");
+            SearchNumbers();
+
+            var numbers = Field<ListView>("listView1").Items.Cast<ListViewItem>().Select(item => item.Text);
+            Assert.Equal(new[] { "1001", "2002", "3003", "5005", "6006" }, numbers);
+            Assert.False(File.Exists(Path.Combine(logs, Ccm("cucm1", "calllogs", "calllogs_00000001.txt.gz"))));
+            Assert.True(File.Exists(Path.Combine(logs, Ccm("cucm1", "calllogs", "calllogs_00000001.txt"))));
+            string output = Assert.Single(Directory.GetDirectories(temp, "logs-output-*"));
+            Assert.Equal(output, Field<string>("outputdirectory"));
+            Assert.True(File.Exists(Path.Combine(output, "log.txt")));
+            Assert.True(Field<Button>("selectnum").Enabled);
+            Assert.True(Field<Button>("clearSearchButton").Enabled);
+        }
+
+        [Fact]
+        public void SelectAppendsTheHighlightedNumberAndClearEmptiesTheSearch()
+        {
+            MakeLogs();
+            SearchNumbers();
+            ListView list = Field<ListView>("listView1");
+            TextBox search = Field<TextBox>("searchBox1");
+
+            list.Items[2].Selected = true;
+            Field<Button>("selectnum").PerformClick();
+            Assert.Equal("3003" + Environment.NewLine, search.Text);
+            Assert.True(Field<Button>("StartProcess1").Enabled);
+
+            list.Items[2].Selected = false;
+            Field<Button>("selectnum").PerformClick();
+            Assert.Equal("3003" + Environment.NewLine, search.Text);
+            Assert.Contains("Exception caught.", Output("log.txt"));
+
+            Field<Button>("clearSearchButton").PerformClick();
+            Assert.Equal("", search.Text);
+        }
+
+        [Fact]
         public void StartWritesTheCallsLinesSignalsAndCopies()
         {
             MakeLogs();
