@@ -425,7 +425,7 @@ namespace WindowsFormsApp2{
                             at_cut.Add(sdl_contents.Substring((diff), atSignEncountered - lastAtSign + 1).Trim());
                             lastAtSign = atSignEncountered + 1;
                         }
-                    } while (atSignEncountered > 0);
+                    } while (atSignEncountered >= 0);
                     
                     valid_callflow = 0;
 

@@ -62,7 +62,8 @@ namespace Parse4rtmt.Tests
             return "2026/12/13 10:00:01.000|SIPL|" + ci + "|3|4|5|6|7|8|9|10|11|" + callId + "|13";
         }
 
-        // Two servers: cucm1 with a .gz call log and a .gz SDL trace, cucm2 with a plain call log.
+        // Two servers: cucm1 with a .gz call log and a .gz SDL trace, cucm2 with a plain call log and
+        // a plain SDL trace that starts with its first signal.
         void MakeLogs()
         {
             Write(Ccm("cucm1", "calllogs", "calllogs_00000001.txt.gz"),
@@ -79,6 +80,9 @@ namespace Parse4rtmt.Tests
                 "00000004.000 |10:00:00.300 |SdlSig    |CcEnd");
             Write(Ccm("cucm2", "calllogs", "calllogs_00000002.txt"),
                 "2026/12/13 10:00:02.000|CC|OFFERED|44441|44442|3003|2002|x");
+            Write(Ccm("cucm2", "sdl", "SDL002_100_000001.txt"),
+                "SdlSig    |CcAlertReq   CI=44441",
+                "00000002.000 |10:00:02.100 |SdlSig    |CcConnectReq   CI=44442");
         }
 
         // Runs a worker as the buttons do and pumps events, so textlog's Invoke gets through.
@@ -177,6 +181,8 @@ namespace Parse4rtmt.Tests
             Assert.Contains("******* MrmAllocateMohResourceReq ******", signals);
             Assert.DoesNotContain("CcReleaseReq", signals);
             Assert.Equal(File.ReadAllText(Path.Combine(logs, Ccm("cucm1", "sdl", "SDL001_100_000001.txt"))), Output(Path.Combine("cucm1", "SDL001_100_000001.txt")));
+            Assert.Contains("[Server:cucm2 File:SDL002_100_000001]" + Environment.NewLine + "SdlSig    |CcAlertReq", Output("cucm2.txt"));
+            Assert.True(File.Exists(Path.Combine(Field<string>("outputdirectory"), "cucm2", "SDL002_100_000001.txt")));
             Assert.EndsWith("Output data folder: " + Field<string>("outputdirectory"), Output("log.txt").TrimEnd());
             Assert.Contains("] Finished", Field<TextBox>("logBox1").Text);
         }
