@@ -119,6 +119,25 @@ namespace Parse4rtmt.Tests
         }
 
         [Fact]
+        public void AboutShowsTheProgramsMessageBox()
+        {
+            Form shown = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                shown = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != form);
+                if (shown != null)
+                {
+                    timer.Stop();
+                    shown.Close();
+                }
+            };
+            timer.Start();
+            Field<Button>("aboutButton").PerformClick();
+            Assert.NotNull(shown);
+        }
+
+        [Fact]
         public void SelectLogsListsEachNumberOnceSortedAndMakesTheOutputFolder()
         {
             MakeLogs();
