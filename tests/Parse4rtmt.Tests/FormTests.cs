@@ -69,10 +69,10 @@ namespace Parse4rtmt.Tests
             Write(Ccm("cucm1", "calllogs", "calllogs_00000001.txt.gz"),
                 "2026/12/13 10:00:00.000|CC|SETUP|11111|11112|1001|2002|x",
                 "2026/12/13 10:00:00.500|CC|SETUP|99991|99992|5005|6006|x",
-                Sip("11111", "abc@10.0.0.1^22222^" + Zero),
-                Sip("22222", "def@10.0.0.1^*^33333"),
-                Sip(Zero, "ghi@10.0.0.1^55555^55556"),
-                Sip("99991", "jkl@10.0.0.1^99993^99994"));
+                Sip("11111", "abc@host^22222^" + Zero),
+                Sip("22222", "def@host^*^33333"),
+                Sip(Zero, "ghi@host^55555^55556"),
+                Sip("99991", "jkl@host^99993^99994"));
             Write(Ccm("cucm1", "sdl", "SDL001_100_000001.txt.gz"),
                 "00000001.000 |10:00:00.000 |SdlSig    |CcSetupReq   CI=11111",
                 "00000002.000 |10:00:00.100 |SdlSig    |MrmAllocateMohResourceReq   CI=33333",
