@@ -35,9 +35,9 @@ namespace WindowsFormsApp2{
 
             logBox1.Clear();
 
-            // The processing worker reads the search box and the folder selected earlier, and
-            // writes into the output folder made by the number search.
-            ProcessWorker.RunWorkerAsync();
+            // The processing worker gets the search box's text, reads the folder selected earlier,
+            // and writes into the output folder made by the number search.
+            ProcessWorker.RunWorkerAsync(searchBox1.Text);
 
 
 
@@ -121,8 +121,8 @@ namespace WindowsFormsApp2{
                 List<string> CITEMP = new List<string>();
 
                 errorlog("Search Box contained: ");
-                // The search box is read here from the worker thread.
-                foreach (string w in searchBox1.Text.Split().ToArray())
+                // The search text was read from the search box on the UI thread by Start.
+                foreach (string w in ((string)e.Argument).Split().ToArray())
                 {
                     errorlog(w);
                 }
@@ -211,7 +211,7 @@ namespace WindowsFormsApp2{
                                 // Split() with no arguments splits on whitespace, so every line
                                 // typed or appended by Select becomes its own search term. Empty
                                 // entries from consecutive line breaks are skipped below.
-                                foreach (var w in searchBox1.Text.Split().ToArray())
+                                foreach (var w in ((string)e.Argument).Split().ToArray())
                                     {
                                         if (w != "")
                                         {       
@@ -248,7 +248,7 @@ namespace WindowsFormsApp2{
                             string[] clarrays = CalllogLine.Split('|');
                             if (clarrays[2] == "OFFERED")
                             {
-                                foreach (var w in searchBox1.Text.Split().ToArray())
+                                foreach (var w in ((string)e.Argument).Split().ToArray())
                                 {
                                     if (w != "")
                                     {
@@ -470,14 +470,15 @@ namespace WindowsFormsApp2{
                 errorlog("Files Review completed. CI's");
                 textlog("Finished");
                 textlog("Output data folder: " + outputdirectory);
-                // This control is re-enabled from the worker thread, not through Invoke.
-                selectLogButton.Enabled = true;
+                // Controls are re-enabled on the UI thread.
+                selectLogButton.Invoke(new Action(() => selectLogButton.Enabled = true));
 
             }
 
             catch (Exception ex)
             {
-                errorlog(" [331] Exception caught." + ex);
+                textlog(" [331] Exception caught." + ex);
+                selectLogButton.Invoke(new Action(() => selectLogButton.Enabled = true));
             }
 
 
@@ -618,11 +619,14 @@ namespace WindowsFormsApp2{
                 }
 
             }
-            listView1.Show();
-            listView1.Refresh();
-            // These controls are enabled from the worker thread, not through Invoke.
-            selectnum.Enabled = true;
-            clearSearchButton.Enabled = true;
+            // These controls are enabled on the UI thread.
+            listView1.Invoke(new Action(() =>
+            {
+                listView1.Show();
+                listView1.Refresh();
+                selectnum.Enabled = true;
+                clearSearchButton.Enabled = true;
+            }));
 
         }
 

@@ -24,6 +24,8 @@ namespace Parse4rtmt.Tests
         {
             logs = Path.Combine(temp, "logs");
             Directory.CreateDirectory(logs);
+            // As under a debugger on Windows: touching a control from a worker thread throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
             form.Show();
             Application.DoEvents();
         }
@@ -85,10 +87,10 @@ namespace Parse4rtmt.Tests
                 "00000002.000 |10:00:02.100 |SdlSig    |CcConnectReq   CI=44442");
         }
 
-        // Runs a worker as the buttons do and pumps events, so textlog's Invoke gets through.
-        void Run(BackgroundWorker worker)
+        // Clicks a button that starts a worker and pumps events, so textlog's Invoke gets through.
+        void Run(BackgroundWorker worker, string button)
         {
-            worker.RunWorkerAsync();
+            Field<Button>(button).PerformClick();
             DateTime deadline = DateTime.Now.AddSeconds(60);
             while (worker.IsBusy && DateTime.Now < deadline)
             {
@@ -98,10 +100,35 @@ namespace Parse4rtmt.Tests
             Application.DoEvents();
         }
 
-        void SearchNumbers()
+        // Select Logs, with the folder dialog answered OK on the preset folder.
+        void SelectLogs()
         {
             Field<FolderBrowserDialog>("fdb1").SelectedPath = logs;
-            Run(form.findNnumber);
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != form);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    dialog.AcceptButton.PerformClick();
+                }
+            };
+            timer.Start();
+            Run(form.findNnumber, "selectLogButton");
+            timer.Dispose();
+        }
+
+        // Selects the listed numbers at these positions, then clicks Start.
+        void Start(params int[] items)
+        {
+            foreach (int item in items)
+            {
+                Field<ListView>("listView1").Items[item].Selected = true;
+                Field<Button>("selectnum").PerformClick();
+                Field<ListView>("listView1").Items[item].Selected = false;
+            }
+            Run(form.ProcessWorker, "StartProcess1");
         }
 
         string Output(string name)
@@ -142,7 +169,7 @@ namespace Parse4rtmt.Tests
         {
             MakeLogs();
             File.AppendAllText(Path.Combine(logs, Ccm("cucm2", "calllogs", "calllogs_00000002.txt")), "2026/12/13 10:09:00.100|CC|SETUP|27001|27002|8008\n");
-            SearchNumbers();
+            SelectLogs();
 
             var numbers = Field<ListView>("listView1").Items.Cast<ListViewItem>().Select(item => item.Text);
             Assert.Equal(new[] { "1001", "2002", "3003", "5005", "6006" }, numbers);
@@ -159,7 +186,7 @@ namespace Parse4rtmt.Tests
         public void SelectAppendsTheHighlightedNumberAndClearEmptiesTheSearch()
         {
             MakeLogs();
-            SearchNumbers();
+            SelectLogs();
             ListView list = Field<ListView>("listView1");
             TextBox search = Field<TextBox>("searchBox1");
 
@@ -181,9 +208,8 @@ namespace Parse4rtmt.Tests
         public void StartWritesTheCallsLinesSignalsAndCopies()
         {
             MakeLogs();
-            SearchNumbers();
-            Field<TextBox>("searchBox1").Text = "1001" + Environment.NewLine + "3003" + Environment.NewLine;
-            Run(form.ProcessWorker);
+            SelectLogs();
+            Start(0, 2);
 
             Assert.Empty(Directory.GetFiles(logs, "*.gz", SearchOption.AllDirectories));
             string lines = Output("cucm1_calllogs_00000001.txt");
@@ -204,6 +230,19 @@ namespace Parse4rtmt.Tests
             Assert.True(File.Exists(Path.Combine(Field<string>("outputdirectory"), "cucm2", "SDL002_100_000001.txt")));
             Assert.EndsWith("Output data folder: " + Field<string>("outputdirectory"), Output("log.txt").TrimEnd());
             Assert.Contains("] Finished", Field<TextBox>("logBox1").Text);
+            Assert.True(Field<Button>("selectLogButton").Enabled);
+        }
+
+        [Fact]
+        public void StartShowsItsFailureAndEnablesSelectLogsAgain()
+        {
+            MakeLogs();
+            File.WriteAllText(Path.Combine(logs, Ccm("cucm2", "sdl", "SDL002_100_000002.txt.gz")), "not gzip");
+            SelectLogs();
+            Start(0);
+
+            Assert.Contains("Exception caught.", Field<TextBox>("logBox1").Text);
+            Assert.True(Field<Button>("selectLogButton").Enabled);
         }
     }
 }
