@@ -119,6 +119,7 @@ namespace WindowsFormsApp2{
             {
                 string CalllogLine;
                 List<string> CITEMP = new List<string>();
+                CIevents.Clear();
 
                 errorlog("Search Box contained: ");
                 // The search text was read from the search box on the UI thread by Start.
@@ -206,7 +207,7 @@ namespace WindowsFormsApp2{
                             // Fields are pipe-separated. [2] is the event type, [3] and [4] are
                             // the call identifiers collected into CIevents, and [5] and [6] are
                             // the numbers matched against the search text.
-                            if (clarrays[2] == "SETUP")
+                            if (clarrays.Count() > 6 && clarrays[2] == "SETUP")
                             {
                                 // Split() with no arguments splits on whitespace, so every line
                                 // typed or appended by Select becomes its own search term. Empty
@@ -246,7 +247,7 @@ namespace WindowsFormsApp2{
                         {
 
                             string[] clarrays = CalllogLine.Split('|');
-                            if (clarrays[2] == "OFFERED")
+                            if (clarrays.Count() > 6 && clarrays[2] == "OFFERED")
                             {
                                 foreach (var w in ((string)e.Argument).Split().ToArray())
                                 {
@@ -328,19 +329,19 @@ namespace WindowsFormsApp2{
                                 valid_callflow = 1;
 
                                 // Field [12] holds a SIP call ID. The part before '@' and the
-                                // second and third '^'-separated parts become new identifiers. A
-                                // field with fewer than three '^' parts throws.
+                                // second and third '^'-separated parts, where present, become new
+                                // identifiers.
                                 string[] SIPCallID = clarrays[12].Split('@');
                                 if (CIevents.Contains(SIPCallID[0]) == false)
                                 {
                                     CITEMP.Add(SIPCallID[0]);
                                 }
                                 string[] CIids = clarrays[12].Split('^');
-                                if (CIevents.Contains(CIids[1]) == false)
+                                if (CIids.Count() > 1 && CIevents.Contains(CIids[1]) == false)
                                 {
                                     CITEMP.Add(CIids[1]);
                                 }
-                                if (CIevents.Contains(CIids[2]) == false)
+                                if (CIids.Count() > 2 && CIevents.Contains(CIids[2]) == false)
                                 {
                                     CITEMP.Add(CIids[2]);
                                 }
@@ -386,8 +387,8 @@ namespace WindowsFormsApp2{
                 valid_callflow = 0;
                 textlog("Read SDL Logs - part 3");
 
-                // CIevents is never cleared, so identifiers from an earlier run in the same
-                // session are also searched.
+                // CIevents is cleared at the start of each run, so only this run's identifiers
+                // are searched.
                 foreach (string sd in CIevents)
                 {
                     errorlog("CI Events Found: " + sd);
@@ -403,8 +404,8 @@ namespace WindowsFormsApp2{
 
                     String sdl_contents = File.ReadAllText(SDLfile);
                     string[] sdlsigsplit = sdl_contents.Split(new string[] { "SdlSig" }, StringSplitOptions.RemoveEmptyEntries);
-                    // Each entry of at_cut is the text between consecutive "SdlSig" markers, used
-                    // to match call identifiers per signal.
+                    // Each entry of at_cut is the text between consecutive "SdlSig" markers, or after
+                    // the last one, used to match call identifiers per signal.
                     List<string> at_cut = new List<string>();
                     int atSignEncountered = 0;
                     int lastAtSign = 0;
@@ -426,6 +427,7 @@ namespace WindowsFormsApp2{
                             lastAtSign = atSignEncountered + 1;
                         }
                     } while (atSignEncountered >= 0);
+                    at_cut.Add(sdl_contents.Substring(Math.Max(lastAtSign - 30, 0)).Trim());
                     
                     valid_callflow = 0;
 
@@ -636,6 +638,7 @@ namespace WindowsFormsApp2{
             if (fdb1.ShowDialog() == DialogResult.OK)
             {
                 selectLogButton.Enabled = false;
+                listView1.Items.Clear();
                 // A second search cannot start while this one runs because the button stays
                 // disabled.
                 findNnumber.RunWorkerAsync();

@@ -74,14 +74,16 @@ namespace Parse4rtmt.Tests
                 Sip("11111", "abc@host^22222^" + Zero),
                 Sip("22222", "def@host^*^33333"),
                 Sip(Zero, "ghi@host^55555^55556"),
-                Sip("99991", "jkl@host^99993^99994"));
+                Sip("99991", "jkl@host^99993^99994"),
+                Sip("11111", "mno@host"));
             Write(Ccm("cucm1", "sdl", "SDL001_100_000001.txt.gz"),
                 "00000001.000 |10:00:00.000 |SdlSig    |CcSetupReq   CI=11111",
                 "00000002.000 |10:00:00.100 |SdlSig    |MrmAllocateMohResourceReq   CI=33333",
                 "00000003.000 |10:00:00.200 |SdlSig    |CcReleaseReq   CI=99991",
                 "00000004.000 |10:00:00.300 |SdlSig    |CcEnd");
             Write(Ccm("cucm2", "calllogs", "calllogs_00000002.txt"),
-                "2026/12/13 10:00:02.000|CC|OFFERED|44441|44442|3003|2002|x");
+                "2026/12/13 10:00:02.000|CC|OFFERED|44441|44442|3003|2002|x",
+                "2026/12/13 10:09:00.100|CC|SETUP|27001|27002|8008");
             Write(Ccm("cucm2", "sdl", "SDL002_100_000001.txt"),
                 "SdlSig    |CcAlertReq   CI=44441",
                 "00000002.000 |10:00:02.100 |SdlSig    |CcConnectReq   CI=44442");
@@ -168,7 +170,6 @@ namespace Parse4rtmt.Tests
         public void SelectLogsListsEachNumberOnceSortedAndMakesTheOutputFolder()
         {
             MakeLogs();
-            File.AppendAllText(Path.Combine(logs, Ccm("cucm2", "calllogs", "calllogs_00000002.txt")), "2026/12/13 10:09:00.100|CC|SETUP|27001|27002|8008\n");
             SelectLogs();
 
             var numbers = Field<ListView>("listView1").Items.Cast<ListViewItem>().Select(item => item.Text);
@@ -227,10 +228,21 @@ namespace Parse4rtmt.Tests
             Assert.DoesNotContain("CcReleaseReq", signals);
             Assert.Equal(File.ReadAllText(Path.Combine(logs, Ccm("cucm1", "sdl", "SDL001_100_000001.txt"))), Output(Path.Combine("cucm1", "SDL001_100_000001.txt")));
             Assert.Contains("[Server:cucm2 File:SDL002_100_000001]" + Environment.NewLine + "SdlSig    |CcAlertReq", Output("cucm2.txt"));
+            Assert.Contains("|SdlSig    |CcConnectReq   CI=44442", Output("cucm2.txt"));
             Assert.True(File.Exists(Path.Combine(Field<string>("outputdirectory"), "cucm2", "SDL002_100_000001.txt")));
             Assert.EndsWith("Output data folder: " + Field<string>("outputdirectory"), Output("log.txt").TrimEnd());
             Assert.Contains("] Finished", Field<TextBox>("logBox1").Text);
             Assert.True(Field<Button>("selectLogButton").Enabled);
+
+            // Select Logs again lists the numbers anew, and a run for 5005 alone, in a new output
+            // folder, finds only that call's signals.
+            System.Threading.Thread.Sleep(1000);
+            SelectLogs();
+            Assert.Equal(5, Field<ListView>("listView1").Items.Count);
+            Field<Button>("clearSearchButton").PerformClick();
+            Start(3);
+            Assert.Contains("CcReleaseReq", Output("cucm1.txt"));
+            Assert.DoesNotContain("CcSetupReq", Output("cucm1.txt"));
         }
 
         [Fact]
