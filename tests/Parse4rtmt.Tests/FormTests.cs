@@ -102,10 +102,9 @@ namespace Parse4rtmt.Tests
             Application.DoEvents();
         }
 
-        // Select Logs, with the folder dialog answered OK on the preset folder.
-        void SelectLogs()
+        // Hands the next form that opens over the window to answer, from the UI thread.
+        Timer OnNextDialog(Action<Form> answer)
         {
-            Field<FolderBrowserDialog>("fdb1").SelectedPath = logs;
             var timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
@@ -113,12 +112,21 @@ namespace Parse4rtmt.Tests
                 if (dialog != null)
                 {
                     timer.Stop();
-                    dialog.AcceptButton.PerformClick();
+                    answer(dialog);
                 }
             };
             timer.Start();
-            Run(form.findNnumber, "selectLogButton");
-            timer.Dispose();
+            return timer;
+        }
+
+        // Select Logs, with the folder dialog answered OK on the preset folder.
+        void SelectLogs()
+        {
+            Field<FolderBrowserDialog>("fdb1").SelectedPath = logs;
+            using (OnNextDialog(dialog => dialog.AcceptButton.PerformClick()))
+            {
+                Run(form.findNnumber, "selectLogButton");
+            }
         }
 
         // Selects the listed numbers at these positions, then clicks Start.
@@ -151,17 +159,11 @@ namespace Parse4rtmt.Tests
         public void AboutShowsTheProgramsMessageBox()
         {
             Form shown = null;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
+            OnNextDialog(dialog =>
             {
-                shown = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != form);
-                if (shown != null)
-                {
-                    timer.Stop();
-                    shown.Close();
-                }
-            };
-            timer.Start();
+                shown = dialog;
+                dialog.Close();
+            });
             Field<Button>("aboutButton").PerformClick();
             Assert.NotNull(shown);
         }
