@@ -52,7 +52,7 @@ namespace WindowsFormsApp2
             this.StartProcess1.TabIndex = 1;
             this.StartProcess1.Text = "Start";
             this.StartProcess1.UseVisualStyleBackColor = true;
-            this.StartProcess1.Click += new System.EventHandler(this.button1_Click);
+            this.StartProcess1.Click += new System.EventHandler(this.StartProcess1_Click);
             // 
             // searchBox1
             // 
@@ -63,13 +63,13 @@ namespace WindowsFormsApp2
             this.searchBox1.Name = "searchBox1";
             this.searchBox1.Size = new System.Drawing.Size(204, 300);
             this.searchBox1.TabIndex = 3;
-            this.searchBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+            this.searchBox1.TextChanged += new System.EventHandler(this.searchBox1_TextChanged);
             // 
             // ProcessWorker
             // 
             this.ProcessWorker.WorkerReportsProgress = true;
             this.ProcessWorker.WorkerSupportsCancellation = true;
-            this.ProcessWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker1_DoWork);
+            this.ProcessWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.ProcessWorker_DoWork);
             // 
             // aboutButton
             // 
@@ -123,7 +123,7 @@ namespace WindowsFormsApp2
             this.clearSearchButton.TabIndex = 8;
             this.clearSearchButton.Text = "Clear";
             this.clearSearchButton.UseVisualStyleBackColor = true;
-            this.clearSearchButton.Click += new System.EventHandler(this.button1_Click_1);
+            this.clearSearchButton.Click += new System.EventHandler(this.clearSearchButton_Click);
             // 
             // selectnum
             // 

@@ -30,7 +30,7 @@ namespace WindowsFormsApp2{
         }
 
 
-        private void button1_Click(object sender, EventArgs e)
+        private void StartProcess1_Click(object sender, EventArgs e)
         {
 
             logBox1.Clear();
@@ -70,7 +70,7 @@ namespace WindowsFormsApp2{
 
         }
 
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void searchBox1_TextChanged(object sender, EventArgs e)
         {
 
         }
@@ -112,7 +112,7 @@ namespace WindowsFormsApp2{
         }
 
 
-        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        private void ProcessWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             
             try
@@ -649,7 +649,7 @@ namespace WindowsFormsApp2{
 
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void clearSearchButton_Click(object sender, EventArgs e)
         {
             searchBox1.Clear();
         }
