@@ -21,7 +21,7 @@ namespace WindowsFormsApp2
             this.searchBox1 = new System.Windows.Forms.TextBox();
             this.ProcessWorker = new System.ComponentModel.BackgroundWorker();
             this.aboutButton = new System.Windows.Forms.Button();
-            this.findNnumber = new System.ComponentModel.BackgroundWorker();
+            this.findNumber = new System.ComponentModel.BackgroundWorker();
             this.selectLogButton = new System.Windows.Forms.Button();
             this.listView1 = new System.Windows.Forms.ListView();
             this.NumberSIPAddress = new System.Windows.Forms.ColumnHeader();
@@ -81,11 +81,11 @@ namespace WindowsFormsApp2
             this.aboutButton.UseVisualStyleBackColor = true;
             this.aboutButton.Click += new System.EventHandler(this.aboutButton_Click);
             // 
-            // findNnumber
+            // findNumber
             // 
-            this.findNnumber.WorkerReportsProgress = true;
-            this.findNnumber.WorkerSupportsCancellation = true;
-            this.findNnumber.DoWork += new System.ComponentModel.DoWorkEventHandler(this.findNnumber_DoWork);
+            this.findNumber.WorkerReportsProgress = true;
+            this.findNumber.WorkerSupportsCancellation = true;
+            this.findNumber.DoWork += new System.ComponentModel.DoWorkEventHandler(this.findNumber_DoWork);
             // 
             // selectLogButton
             // 
@@ -174,7 +174,7 @@ namespace WindowsFormsApp2
         private System.Windows.Forms.TextBox searchBox1;
         public System.ComponentModel.BackgroundWorker ProcessWorker;
         private System.Windows.Forms.Button aboutButton;
-        public System.ComponentModel.BackgroundWorker findNnumber;
+        public System.ComponentModel.BackgroundWorker findNumber;
         private System.Windows.Forms.Button selectLogButton;
         private System.Windows.Forms.ListView listView1;
         private System.Windows.Forms.ColumnHeader NumberSIPAddress;

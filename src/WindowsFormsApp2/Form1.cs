@@ -501,7 +501,7 @@ namespace WindowsFormsApp2{
 
  
 
-        private void findNnumber_DoWork(object sender, DoWorkEventArgs e)
+        private void findNumber_DoWork(object sender, DoWorkEventArgs e)
         {
 
             // The output folder name is the current time in the local format with '/', ' ' and ':'
@@ -641,7 +641,7 @@ namespace WindowsFormsApp2{
                 listView1.Items.Clear();
                 // A second search cannot start while this one runs because the button stays
                 // disabled.
-                findNnumber.RunWorkerAsync();
+                findNumber.RunWorkerAsync();
             }
 
 

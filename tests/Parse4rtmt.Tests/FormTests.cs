@@ -125,7 +125,7 @@ namespace Parse4rtmt.Tests
             Field<FolderBrowserDialog>("fdb1").SelectedPath = logs;
             using (OnNextDialog(dialog => dialog.AcceptButton.PerformClick()))
             {
-                Run(form.findNnumber, "selectLogButton");
+                Run(form.findNumber, "selectLogButton");
             }
         }
 
