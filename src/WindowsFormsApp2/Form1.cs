@@ -404,17 +404,17 @@ namespace WindowsFormsApp2{
 
                     String sdl_contents = File.ReadAllText(SDLfile);
                     string[] sdlsigsplit = sdl_contents.Split(new string[] { "SdlSig" }, StringSplitOptions.RemoveEmptyEntries);
-                    // Each entry of at_cut is the text between consecutive "SdlSig" markers, or after
+                    // Each entry of sdl_signals is the text between consecutive "SdlSig" markers, or after
                     // the last one, used to match call identifiers per signal.
-                    List<string> at_cut = new List<string>();
-                    int atSignEncountered = 0;
-                    int lastAtSign = 0;
+                    List<string> sdl_signals = new List<string>();
+                    int nextSignal = 0;
+                    int lastSignal = 0;
                     do
                     {
-                        atSignEncountered = sdl_contents.IndexOf("SdlSig", lastAtSign);
-                        if (atSignEncountered >= 0)
+                        nextSignal = sdl_contents.IndexOf("SdlSig", lastSignal);
+                        if (nextSignal >= 0)
                         {
-                            int diff = lastAtSign - 30;
+                            int diff = lastSignal - 30;
                             if (diff < 0)
                             {
                                 diff = 0;
@@ -422,12 +422,12 @@ namespace WindowsFormsApp2{
                             // The slice starts up to 30 characters before the previous marker and
                             // is trimmed, so each chunk carries a little leading context. Example:
                             // markers at 0 and 100 give a first chunk Substring(0, 1), then
-                            // lastAtSign 1 gives diff 0 and a chunk of length 100.
-                            at_cut.Add(sdl_contents.Substring((diff), atSignEncountered - lastAtSign + 1).Trim());
-                            lastAtSign = atSignEncountered + 1;
+                            // lastSignal 1 gives diff 0 and a chunk of length 100.
+                            sdl_signals.Add(sdl_contents.Substring((diff), nextSignal - lastSignal + 1).Trim());
+                            lastSignal = nextSignal + 1;
                         }
-                    } while (atSignEncountered >= 0);
-                    at_cut.Add(sdl_contents.Substring(Math.Max(lastAtSign - 30, 0)).Trim());
+                    } while (nextSignal >= 0);
+                    sdl_signals.Add(sdl_contents.Substring(Math.Max(lastSignal - 30, 0)).Trim());
                     
                     valid_callflow = 0;
 
@@ -436,7 +436,7 @@ namespace WindowsFormsApp2{
                     // file directly in the selected folder has no [1] and throws.
                     sdfile = sdfile.Split(Path.DirectorySeparatorChar)[1];
                     
-                        foreach (string s in at_cut)
+                        foreach (string s in sdl_signals)
                         {
                             // break stops after the first matching identifier, so a chunk is
                             // written once even if it contains several of them.
