@@ -13,7 +13,6 @@ namespace WindowsFormsApp2{
         string line;
 
         List<string> CIevents = new List<string>();
-        List<string> CITemp = new List<string>();
 
         private FolderBrowserDialog fdb1 = new FolderBrowserDialog();
 
@@ -286,7 +285,6 @@ namespace WindowsFormsApp2{
                     {
                         errorlog("CallLogs file " + newfile + " Contains Data about call, copy it");
                         String calllog_copy = File.ReadAllText(CallLog);
-                        string[] sdl_split_per_node = calllog_copy.Split(new string[] { "SdlSig" }, StringSplitOptions.RemoveEmptyEntries);
                         System.IO.Directory.CreateDirectory(Path.Combine(outputdirectory, split_node[1]));
                         File.WriteAllText(Path.Combine(outputdirectory, split_node[1], newfile + ".txt"), calllog_copy);
 
@@ -370,7 +368,6 @@ namespace WindowsFormsApp2{
                     {
                         errorlog("CallLogs file " + newfile + " Contains Data about call, copy it");
                         String calllog_copy = File.ReadAllText(CallLog);
-                        string[] sdl_split_per_node = calllog_copy.Split(new string[] { "SdlSig" }, StringSplitOptions.RemoveEmptyEntries);
                         System.IO.Directory.CreateDirectory(Path.Combine(outputdirectory, split_node[1]));
                         File.WriteAllText(Path.Combine(outputdirectory, split_node[1], newfile + ".txt"), calllog_copy);
 
@@ -403,7 +400,6 @@ namespace WindowsFormsApp2{
                     textlog("Read " + SDLfile.Replace(fdb1.SelectedPath, "") + newfile);
 
                     String sdl_contents = File.ReadAllText(SDLfile);
-                    string[] sdlsigsplit = sdl_contents.Split(new string[] { "SdlSig" }, StringSplitOptions.RemoveEmptyEntries);
                     // Each entry of sdl_signals is the text between consecutive "SdlSig" markers, or after
                     // the last one, used to match call identifiers per signal.
                     List<string> sdl_signals = new List<string>();
