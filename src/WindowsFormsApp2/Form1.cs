@@ -122,7 +122,7 @@ namespace WindowsFormsApp2{
 
                 errorlog("Search Box contained: ");
                 // The search text was read from the search box on the UI thread by Start.
-                foreach (string w in ((string)e.Argument).Split().ToArray())
+                foreach (string w in ((string)e.Argument).Split())
                 {
                     errorlog(w);
                 }
@@ -211,7 +211,7 @@ namespace WindowsFormsApp2{
                                 // Split() with no arguments splits on whitespace, so every line
                                 // typed or appended by Select becomes its own search term. Empty
                                 // entries from consecutive line breaks are skipped below.
-                                foreach (var w in ((string)e.Argument).Split().ToArray())
+                                foreach (var w in ((string)e.Argument).Split())
                                     {
                                         if (w != "")
                                         {       
@@ -248,7 +248,7 @@ namespace WindowsFormsApp2{
                             string[] clarrays = CalllogLine.Split('|');
                             if (clarrays.Count() > 6 && clarrays[2] == "OFFERED")
                             {
-                                foreach (var w in ((string)e.Argument).Split().ToArray())
+                                foreach (var w in ((string)e.Argument).Split())
                                 {
                                     if (w != "")
                                     {
@@ -419,7 +419,7 @@ namespace WindowsFormsApp2{
                             // is trimmed, so each chunk carries a little leading context. Example:
                             // markers at 0 and 100 give a first chunk Substring(0, 1), then
                             // lastSignal 1 gives diff 0 and a chunk of length 100.
-                            sdl_signals.Add(sdl_contents.Substring((diff), nextSignal - lastSignal + 1).Trim());
+                            sdl_signals.Add(sdl_contents.Substring(diff, nextSignal - lastSignal + 1).Trim());
                             lastSignal = nextSignal + 1;
                         }
                     } while (nextSignal >= 0);
@@ -505,7 +505,7 @@ namespace WindowsFormsApp2{
             outputdirectory = DateTime.Now.ToString().Replace("/", "");
             outputdirectory = outputdirectory.Replace(" ", "");
             outputdirectory = outputdirectory.Replace(":", "");
-            outputdirectory = fdb1.SelectedPath.ToString() + "-output-" + outputdirectory;
+            outputdirectory = fdb1.SelectedPath + "-output-" + outputdirectory;
 
             // The output directory must exist before errorlog runs, because errorlog appends to
             // log.txt inside it.
@@ -549,7 +549,7 @@ namespace WindowsFormsApp2{
                     string[] clarrays = line.Split('|');
                     // Lines with six or fewer fields are skipped, so fields [5] and [6] exist for
                     // both event types.
-                    if ((clarrays.Count()) > 6)
+                    if (clarrays.Count() > 6)
                     {
 
                         if (clarrays[2] == "SETUP")
@@ -600,8 +600,7 @@ namespace WindowsFormsApp2{
             {
                 try
                 {
-                    string new2 = str.Replace("\n", "");
-                    var lv1 = new ListViewItem(new2);
+                    var lv1 = new ListViewItem(str.Replace("\n", ""));
                     // Items must be added on the UI thread.
                     listView1.Invoke(new Action(() =>
                     {
