@@ -351,12 +351,12 @@ namespace WindowsFormsApp2{
 
                         foreach (string SIPID in CITEMP)
                         {
-                            string DIPID = SIPID.Replace("\n", "");
+                            string cleanID = SIPID.Replace("\n", "");
                             // The all-zero and "*" placeholders are excluded so they do not match
                             // unrelated signals.
-                            if (DIPID != "00000000000000000000000000000000" && DIPID != "*" && CIevents.Contains(DIPID)==false)
+                            if (cleanID != "00000000000000000000000000000000" && cleanID != "*" && CIevents.Contains(cleanID)==false)
                             {
-                                CIevents.Add(DIPID);
+                                CIevents.Add(cleanID);
                             }
                        }
                         
